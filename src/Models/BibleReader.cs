@@ -74,18 +74,17 @@ namespace LifeScriptures.Models
                 {
                     //Load Bible
                     List<Translation> translation = new Translation().loadBibleTranslation("Bible", database);
-                    Bibles.Add(translation);
-
                     List<Books> booksNames = new Books().loadBooks("Books", database);
-                    BibleBooks.Add(booksNames);
-
                     List<BibleInfo> bibleInfo = new BibleInfo().loadBibleInfo("Metadata", database);
+
+                    Bibles.Add(translation);
+                    BibleBooks.Add(booksNames);
                     BibleInfos.Add(bibleInfo);
                 }
                 catch(Exception e)
                 {
-                    // Rethrows with the original stack trace; a partly added translation may leave
-                    // the lists out of step.
+                    // Rethrows with the original stack trace; all three tables are read before any
+                    // is added, so a failing file leaves the lists in step.
                     throw;
                 }
             }
