@@ -119,7 +119,8 @@ namespace LifeScriptures.Views
                 return;
             }
             int book = viewModel.CommonData.Reader.BibleBooks[translationBox.SelectedIndex][bookBox.SelectedIndex].BookID;
-            for (int chapter = 1; chapter <= viewModel.ChapterCount(translationBox.SelectedIndex, book); chapter++)
+            int chapters = viewModel.ChapterCount(translationBox.SelectedIndex, book);
+            for (int chapter = 1; chapter <= chapters; chapter++)
             {
                 chapterBox.Items.Add(chapter);
             }
