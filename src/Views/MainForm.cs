@@ -92,7 +92,7 @@ namespace LifeScriptures.Views
             this.day = day;
             dailyVerseLabel.Text = "Daily verse: " + viewModel.DailyVerseText(translationBox.SelectedIndex, day);
             ReadingPlan reading = viewModel.DayReading(day);
-            readingLabel.Text = reading == null ? "" : "Reading: " + reading.OtScripture + "; " + reading.NtScripture + "; " + reading.PoeticSripture;
+            readingLabel.Text = reading == null ? "" : "Reading: " + reading.OtScripture + "; " + reading.NtScripture + "; " + reading.PoeticScripture;
         }
 
         private Translation SelectedVerse()

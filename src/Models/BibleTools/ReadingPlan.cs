@@ -12,7 +12,7 @@ namespace LifeScriptures.Models.BibleTools
         public int Id { get; set; }
         public string OtScripture { get; set; }
         public string NtScripture { get; set; }
-        public string PoeticSripture { get; set; }
+        public string PoeticScripture { get; set; }
 
         /// <summary>
         /// Columns by position: id, Old Testament, New Testament, poetic. The reference strings are
@@ -35,7 +35,7 @@ namespace LifeScriptures.Models.BibleTools
                             Id = int.Parse(queryStatement[0].ToString()),
                             OtScripture = queryStatement[1].ToString(),
                             NtScripture = queryStatement[2].ToString(),
-                            PoeticSripture = queryStatement[3].ToString()
+                            PoeticScripture = queryStatement[3].ToString()
                         };
                         rPlan.Add(readingPlan);
                     }
