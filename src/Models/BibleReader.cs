@@ -81,7 +81,7 @@ namespace LifeScriptures.Models
                     BibleBooks.Add(booksNames);
                     BibleInfos.Add(bibleInfo);
                 }
-                catch(Exception e)
+                catch(Exception)
                 {
                     // Rethrows with the original stack trace; all three tables are read before any
                     // is added, so a failing file leaves the lists in step.
@@ -106,10 +106,9 @@ namespace LifeScriptures.Models
             try
             {
                 //Load CrossReference
-                List<CrossReference> crossReferences = new CrossReference().loadCrossReferences("CrossReference", databasePath);
-                CrossReference = crossReferences;
+                CrossReference = new CrossReference().loadCrossReferences("CrossReference", databasePath);
             }
-            catch(Exception e)
+            catch(Exception)
             {
                 throw;
             }
